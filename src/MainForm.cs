@@ -440,6 +440,7 @@ namespace SimpleImageViewer
                     }
                     break;
             }
+            AdjustMenus();
         }
 
         /// <summary>
