@@ -172,21 +172,21 @@ namespace SimpleImageViewer {
                     // the ratio, we have to give up the minimum amount of space to
                     // do so. Otherwise, we can use all the visible space.
                     if(preserveRatio) {
-                        // Compute how large the image would have to be to fit.
-                        int extraW = CurrentImage.Width - this.ClientRectangle.Width;
-                        int extraH = CurrentImage.Height - this.ClientRectangle.Height;
+                        // Compute how many times larger than the visible area each side is.
+                        float scaleW = (float)CurrentImage.Width / this.ClientRectangle.Width;
+                        float scaleH = (float)CurrentImage.Height / this.ClientRectangle.Height;
 
                         // Width over height, used to derive the other side after fitting one side.
                         // For example, a 1600x1200 image gives 1.333.
                         float ratio = (float)CurrentImage.Width / (float)CurrentImage.Height;
 
-                        // If width is the bigger difference, we fit the image to the
-                        // client's width; otherwise we fit to the height, next.
+                        // If width is the proportionally bigger overshoot, we fit the image to
+                        // the client's width; otherwise we fit to the height, next.
                         Size imgSize;
-                        // On a tie the height branch is taken. For example, a 1600x1200 image in
-                        // an 800x400 area gives extraW = extraH = 800, so it fits to height: 400 *
-                        // 1.333 gives 533 after the int cast, a 533x400 copy.
-                        if(extraW > extraH) {
+                        // On a tie the height branch is taken too. For example, a 1600x1200 image
+                        // in an 800x400 area gives scaleW = 2 and scaleH = 3, so it fits to height:
+                        // 400 * 1.333 gives 533 after the int cast, a 533x400 copy.
+                        if(scaleW > scaleH) {
                             imgSize = new Size(
                                 this.ClientRectangle.Width,
                                 (int)(this.ClientRectangle.Width / ratio));
