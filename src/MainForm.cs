@@ -87,6 +87,12 @@ namespace SimpleImageViewer
                 if (prev != null) {
                     prev.Dispose();
                 }
+            } catch (Exception) {
+                // A file that cannot be loaded as an image leaves the panel empty.
+                if (imagePanel.Image != null) {
+                    imagePanel.Image.Dispose();
+                }
+                imagePanel.Image = null;
             } finally {
                 Cursor.Current = current;
             }
@@ -330,7 +336,12 @@ namespace SimpleImageViewer
                 try {
                     image = new System.Drawing.Bitmap(loopImages[loopIndex]);
                     checkforIMG = false;
-                    UpdateImage(); 
+                    // The probe is shown, so each file is decoded once and the previous image released.
+                    Image prev = imagePanel.Image;
+                    imagePanel.Image = image;
+                    if (prev != null) {
+                        prev.Dispose();
+                    }
 
                 } catch (Exception) {
                     checkforIMG = true;

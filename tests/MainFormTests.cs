@@ -154,6 +154,12 @@ namespace SimpleImageViewer.Tests
             Assert.Equal("Showing image 1 of 2.", Status);
             Assert.True(Menu("View", "Loop").Enabled);
             Assert.True(Button("Start Loop").Enabled);
+
+            string bad = Path.Combine(folder, "bad.png");
+            File.WriteAllText(bad, "not an image");
+            OpenFiles(bad, Image("c.png", 50, 20));
+            Assert.Null(Panel.Image);
+            Assert.Equal("Showing image 1 of 2.", Status);
         }
 
         [Fact]
