@@ -139,8 +139,11 @@ namespace SimpleImageViewer {
         /// </param>
         protected override void OnPaint(PaintEventArgs e) {
             // The buffer is rebuilt only when the client size differs from it, so it is reused
-            // across paints as long as the control is not resized.
+            // across paints as long as the control is not resized. The old buffer is released.
             if(imageArea == null || imageArea.Size != this.ClientRectangle.Size) {
+                if(imageArea != null) {
+                    imageArea.Dispose();
+                }
                 imageArea = new Bitmap(
                     this.ClientRectangle.Width,
                     this.ClientRectangle.Height);
@@ -230,6 +233,7 @@ namespace SimpleImageViewer {
                     displayImage.Dispose();
                 }
             }
+            screenRenderer.Dispose();
 
             // Draw the update to the visible area of the buffer.
             e.Graphics.DrawImage(imageArea, Origin);
@@ -288,6 +292,14 @@ namespace SimpleImageViewer {
         protected override void Dispose(bool disposing) {
             if(disposing && (components != null)) {
                 components.Dispose();
+            }
+            // The form disposes its controls through Component.Dispose(), which bypasses the
+            // Dispose() above, so the buffer and the brush are released here too.
+            if(disposing) {
+                if(imageArea != null) {
+                    imageArea.Dispose();
+                }
+                background.Dispose();
             }
             base.Dispose(disposing);
         }
