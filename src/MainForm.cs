@@ -129,15 +129,15 @@ namespace SimpleImageViewer
         {
             // states
 
-            bool isOpen = IsFileOpen && !loopTimer.Enabled;
-            bool isClosed = IsFileOpen && loopTimer.Enabled;
+            bool canLoop = IsFileOpen && !loopTimer.Enabled;
+            bool canStop = IsFileOpen && loopTimer.Enabled;
 
             // transition / buttons
 
-            m_Loop.Enabled = isOpen;
-            b_Loop.Enabled = isOpen;
-            m_Stop.Enabled = isClosed;
-            b_Stop.Enabled = isClosed;
+            m_Loop.Enabled = canLoop;
+            b_Loop.Enabled = canLoop;
+            m_Stop.Enabled = canStop;
+            b_Stop.Enabled = canStop;
         }
 
         /// <summary>
