@@ -330,12 +330,12 @@ namespace SimpleImageViewer
             }
 
             System.Drawing.Bitmap image = null;
-            bool checkforIMG = true;
+            bool searching = true;
             int attempts = 0;
             do { 
                 try {
                     image = new System.Drawing.Bitmap(loopImages[loopIndex]);
-                    checkforIMG = false;
+                    searching = false;
                     // The probe is shown, so each file is decoded once and the previous image released.
                     Image prev = imagePanel.Image;
                     imagePanel.Image = image;
@@ -344,17 +344,17 @@ namespace SimpleImageViewer
                     }
 
                 } catch (Exception) {
-                    checkforIMG = true;
+                    searching = true;
                     if (image != null) {
                         image.Dispose();
                     }
                     if (++attempts >= loopImages.Length) {
-                        checkforIMG = false;
+                        searching = false;
                     } else if (++loopIndex >= loopImages.Length) {
                         loopIndex = 0;
                     }
                 }
-            } while (checkforIMG);
+            } while (searching);
             SetStatus();
 
             loopTimer.Enabled = true;
