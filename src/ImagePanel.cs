@@ -181,7 +181,7 @@ namespace SimpleImageViewer {
 
                         // Width over height, used to derive the other side after fitting one side.
                         // For example, a 1600x1200 image gives 1.333.
-                        float ratio = (float)CurrentImage.Width / (float)CurrentImage.Height;
+                        float ratio = (float)CurrentImage.Width / CurrentImage.Height;
 
                         // If width is the proportionally bigger overshoot, we fit the image to
                         // the client's width; otherwise we fit to the height, next.

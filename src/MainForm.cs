@@ -206,8 +206,7 @@ namespace SimpleImageViewer
                 dlg.CheckFileExists = false;
                 dlg.CheckPathExists = false;
 
-                DialogResult r = dlg.ShowDialog();
-                if (r != DialogResult.OK) {
+                if (dlg.ShowDialog() != DialogResult.OK) {
                     return;
                 }
 
@@ -275,8 +274,7 @@ namespace SimpleImageViewer
             using (LoopIntervalDialog dlg = new LoopIntervalDialog()) {
                 dlg.Interval = loopTimer.Interval;
 
-                DialogResult r = dlg.ShowDialog();
-                if (r != DialogResult.OK) {
+                if (dlg.ShowDialog() != DialogResult.OK) {
                     return;
                 }
 
