@@ -471,7 +471,7 @@ namespace SimpleImageViewer
         /// clones behaviour of gui menu.
         /// </summary>
         ///
-        /// Event backend handler that gives the "start" loop command to the vierwer.
+        /// Event backend handler that gives the "start" loop command to the viewer.
         ///
         private void b_LoopFiles_Click(object sender, System.EventArgs e)
         {
